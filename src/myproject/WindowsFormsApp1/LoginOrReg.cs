@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Text;
 
@@ -26,7 +27,7 @@ namespace WindowsFormsApp1
             HttpHelper http = new HttpHelper();
             HttpItem item = new HttpItem()
             {
-                URL = "https://www.softhub.example/api/login?phone=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password),
+                URL = ConfigurationManager.AppSettings["ServerUrl"] + "/api/login?phone=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password),
                 Encoding = null,
                 Method = "Post",
                 Postdata = "",
@@ -94,12 +95,12 @@ namespace WindowsFormsApp1
             HttpHelper http = new HttpHelper();
             HttpItem item = new HttpItem()
             {
-                URL = "https://www.softhub.example/api/Checkupdate?software_alias=" + alias + "&version=" + version,
+                URL = ConfigurationManager.AppSettings["ServerUrl"] + "/api/Checkupdate?software_alias=" + alias + "&version=" + version,
                 Encoding = null,
                 Method = "post",
                 Postdata = "software_alias=" + alias + "&version=" + version,
             };
-            Console.WriteLine("https://www.softhub.example/api/Checkupdate?software_alias=" + alias + "&version=" + version + "");
+            Console.WriteLine(ConfigurationManager.AppSettings["ServerUrl"] + "/api/Checkupdate?software_alias=" + alias + "&version=" + version + "");
             HttpResult result = http.GetHtml(item);
             try
             {
@@ -162,7 +163,7 @@ namespace WindowsFormsApp1
 
         private void User_Register_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.softhub.example/home/login/register?software=mouse_click");
+            System.Diagnostics.Process.Start(ConfigurationManager.AppSettings["ServerUrl"] + "/home/login/register?software=mouse_click");
         }
     }
 }
