@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,9 +15,11 @@ namespace Tests
 {
     public class LoginOrRegTests : IDisposable
     {
+        const string SavedAccount = "{\"User_Setting\":{\"Account_User\":\"13900000001\",\"Account_Password\":\"right\"}}";
         readonly List<string> messages = new List<string>();
         readonly Timer dismisser = new Timer { Interval = 50 };
         readonly LoginOrReg form = new LoginOrReg();
+        Process stub;
 
         public LoginOrRegTests()
         {
@@ -40,19 +44,80 @@ namespace Tests
             {
                 open.Dispose();
             }
+            if (stub != null)
+            {
+                stub.Kill();
+                stub.WaitForExit();
+            }
+        }
+
+        //在ServerUrl的端口上启动softhub替身，数据来自data
+        void Serve(string data)
+        {
+            int port = new Uri(ConfigurationManager.AppSettings["ServerUrl"]).Port;
+            stub = Process.Start(new ProcessStartInfo("python3", "softhub.py " + port + " " + data)
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            stub.StandardOutput.ReadLine();
         }
 
         Control Find(string name) => form.Controls.Find(name, true)[0];
 
         static string IndexText() => Application.OpenForms.OfType<Index>().Single().Controls["User_Info_Label"].Text;
 
+        void Login(string account, string password)
+        {
+            Serve("current.json");
+            form.Show();
+            Find("User_Account_Text").Text = account;
+            Find("User_Password_Text").Text = password;
+            ((Button)Find("User_Login")).PerformClick();
+        }
+
+        [Fact]
+        public void Load_WithoutServer_RunsOfflineAndFillsSavedAccount()
+        {
+            LoginOrReg.WriterFile("./config/uinfo.json", SavedAccount);
+            form.Show();
+            Assert.StartsWith("软件初始化失败！将脱机运行", Assert.Single(messages));
+            Assert.Equal("13900000001", Find("User_Account_Text").Text);
+        }
+
+        [Fact]
+        public void Load_DeclinedOptionalUpdate_GoesOnAndFillsSavedAccount()
+        {
+            Serve("update.json");
+            LoginOrReg.WriterFile("./config/uinfo.json", SavedAccount);
+            form.Show();
+            Assert.Equal(new[] { "软件已更新！" }, messages);
+            Assert.Equal("right", Find("User_Password_Text").Text);
+        }
+
+        [Fact]
+        public void Login_WithRightPassword_SavesAccountAndOpensIndex()
+        {
+            Login("13900000001", "right");
+            Assert.Equal(new[] { "登录成功！" }, messages);
+            Assert.Equal(SavedAccount, LoginOrReg.ReadFile("./config/uinfo.json").Replace(" ", ""));
+            Assert.Equal("昵称：测试员  UID：42", IndexText());
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void Login_WithWrongPassword_FailsAndOpensNothing()
+        {
+            Login("13900000001", "wrong");
+            Assert.Equal(new[] { "登录失败！" }, messages);
+            Assert.Empty(Application.OpenForms.OfType<Index>());
+        }
+
         [Fact]
         public void Login_WithEmptyAccount_IsRefusedBeforeAnyRequest()
         {
-            form.Show();
-            messages.Clear();
-            Find("User_Password_Text").Text = "secret";
-            ((Button)Find("User_Login")).PerformClick();
+            Login("", "right");
             Assert.Equal(new[] { "账号或密码不能为空！" }, messages);
             Assert.Empty(Application.OpenForms.OfType<Index>());
         }
@@ -60,6 +125,7 @@ namespace Tests
         [Fact]
         public void NoLogin_OpensIndexWithoutUser()
         {
+            Serve("current.json");
             form.Show();
             LinkLabel noLogin = (LinkLabel)Find("User_NoLogin");
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(noLogin, new object[] { new LinkLabelLinkClickedEventArgs(noLogin.Links[0]) });
@@ -68,10 +134,8 @@ namespace Tests
         }
 
         [Fact]
-        public void SavedAccount_ReadsBackAsWritten_AndMissingFileReadsEmpty()
+        public void ReadFile_OfMissingFile_IsEmpty()
         {
-            Assert.True(LoginOrReg.WriterFile("./config/uinfo.json", "{\n\"a\": 1\n}"));
-            Assert.Equal("{\"a\": 1}", LoginOrReg.ReadFile("./config/uinfo.json"));
             Assert.Equal("", LoginOrReg.ReadFile("./config/missing.json"));
         }
     }
