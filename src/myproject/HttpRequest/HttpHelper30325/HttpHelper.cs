@@ -19,15 +19,12 @@ namespace HttpRequest
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.URL);
                 request.Method = item.Method.ToUpper();
-                if (request.Method != "GET")
+                byte[] data = Encoding.UTF8.GetBytes(item.Postdata ?? "");
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.ContentLength = data.Length;
+                using (Stream stream = request.GetRequestStream())
                 {
-                    byte[] data = Encoding.UTF8.GetBytes(item.Postdata ?? "");
-                    request.ContentType = "application/x-www-form-urlencoded";
-                    request.ContentLength = data.Length;
-                    using (Stream stream = request.GetRequestStream())
-                    {
-                        stream.Write(data, 0, data.Length);
-                    }
+                    stream.Write(data, 0, data.Length);
                 }
                 HttpWebResponse response;
                 try
@@ -66,7 +63,7 @@ namespace HttpRequest
         /// 返回数据的编码，为null时按响应的charset
         /// </summary>
         public Encoding Encoding { get; set; }
-        public string Method { get; set; } = "GET";
+        public string Method { get; set; }
         /// <summary>
         /// Post的数据，表单编码
         /// </summary>
