@@ -125,7 +125,6 @@ namespace Tests
         [Fact]
         public void NoLogin_OpensIndexWithoutUser()
         {
-            Serve("current.json");
             form.Show();
             LinkLabel noLogin = (LinkLabel)Find("User_NoLogin");
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(noLogin, new object[] { new LinkLabelLinkClickedEventArgs(noLogin.Links[0]) });
