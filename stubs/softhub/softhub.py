@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the softhub server (https://www.softhub.example), which can't be reached from here.
-Answers POST /api/login and POST /api/Checkupdate on 127.0.0.1 from a JSON data file, read at each request.
+Answers GET and POST /api/login and POST /api/Checkupdate on 127.0.0.1 from a JSON data file, read at each request.
 Usage: softhub.py [port, 8080] [data file, data.json beside this file]"""
 import json
 import os
@@ -52,6 +52,8 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
         self.wfile.write(body)
+
+    do_GET = do_POST
 
 
 server = HTTPServer(("127.0.0.1", PORT), Handler)

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using HttpRequest;
 using WindowsFormsApp1;
 using Xunit;
 
@@ -130,6 +131,14 @@ namespace Tests
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(noLogin, new object[] { new LinkLabelLinkClickedEventArgs(noLogin.Links[0]) });
             Assert.Equal("未登录", IndexText());
             Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void GetHtml_WithGet_ReturnsTheResponse()
+        {
+            Serve("current.json");
+            HttpResult result = new HttpHelper().GetHtml(new HttpItem { URL = ConfigurationManager.AppSettings["ServerUrl"] + "/api/login?phone=13900000001&password=right", Method = "get" });
+            Assert.Contains("测试员", result.Html);
         }
 
         [Fact]

@@ -19,12 +19,16 @@ namespace HttpRequest
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.URL);
                 request.Method = item.Method.ToUpper();
-                byte[] data = Encoding.UTF8.GetBytes(item.Postdata ?? "");
-                request.ContentType = "application/x-www-form-urlencoded";
-                request.ContentLength = data.Length;
-                using (Stream stream = request.GetRequestStream())
+                //GET和HEAD不能带请求体
+                if (request.Method != "GET" && request.Method != "HEAD")
                 {
-                    stream.Write(data, 0, data.Length);
+                    byte[] data = Encoding.UTF8.GetBytes(item.Postdata ?? "");
+                    request.ContentType = "application/x-www-form-urlencoded";
+                    request.ContentLength = data.Length;
+                    using (Stream stream = request.GetRequestStream())
+                    {
+                        stream.Write(data, 0, data.Length);
+                    }
                 }
                 HttpWebResponse response;
                 try
