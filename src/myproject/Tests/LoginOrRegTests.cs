@@ -16,6 +16,7 @@ namespace Tests
 {
     public class LoginOrRegTests : IDisposable
     {
+        //旧版以明文保存的账号
         const string SavedAccount = "{\"User_Setting\":{\"Account_User\":\"13900000001\",\"Account_Password\":\"right\"}}";
         readonly List<string> messages = new List<string>();
         readonly Timer dismisser = new Timer { Interval = 50 };
@@ -94,7 +95,8 @@ namespace Tests
             LoginOrReg.WriterFile("./config/uinfo.json", SavedAccount);
             form.Show();
             Assert.Equal(new[] { "软件已更新！" }, messages);
-            Assert.Equal("right", Find("User_Password_Text").Text);
+            Assert.Equal("13900000001", Find("User_Account_Text").Text);
+            Assert.Equal("", Find("User_Password_Text").Text);
         }
 
         [Fact]
@@ -102,9 +104,13 @@ namespace Tests
         {
             Login("13900000001", "right");
             Assert.Equal(new[] { "登录成功！" }, messages);
-            Assert.Equal(SavedAccount, LoginOrReg.ReadFile("./config/uinfo.json").Replace(" ", ""));
+            Assert.DoesNotContain("right", LoginOrReg.ReadFile("./config/uinfo.json"));
             Assert.Equal("昵称：测试员  UID：42", IndexText());
             Assert.False(form.Visible);
+            LoginOrReg next = new LoginOrReg();
+            next.Show();
+            Assert.Equal("13900000001", next.Controls.Find("User_Account_Text", true)[0].Text);
+            Assert.Equal("right", next.Controls.Find("User_Password_Text", true)[0].Text);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace WindowsFormsApp1
@@ -41,7 +42,8 @@ namespace WindowsFormsApp1
                 if (json["code"].ToString() == "0")
                 {
                     MessageBox.Show("登录成功！");
-                    JObject jObject2 = new JObject(new JProperty("User_Setting",new JObject(new JProperty("Account_User", username), new JProperty("Account_Password", password)) ) );
+                    //密码按当前用户以DPAPI加密后保存
+                    JObject jObject2 = new JObject(new JProperty("User_Setting",new JObject(new JProperty("Account_User", username), new JProperty("Account_Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)))) ) );
                     WriterFile("./config/uinfo.json", jObject2.ToString());
                     List<string> userdata = new List<string>();
                     string nickname = json["data"]["user_data"]["nickname"].ToString();
@@ -133,7 +135,14 @@ namespace WindowsFormsApp1
             {
                 JObject uobj = JObject.Parse(usinfo);
                 User_Account_Text.Text = uobj["User_Setting"]["Account_User"].ToString();
-                User_Password_Text.Text = uobj["User_Setting"]["Account_Password"].ToString();
+                try
+                {
+                    User_Password_Text.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(uobj["User_Setting"]["Account_Password"].ToString()), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                    //旧版以明文保存的密码不再填入，登录后重新加密保存
+                }
             }
         }
         public static String ReadFile(String path)
