@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the softhub server (https://www.softhub.example), which can't be reached from here.
-Answers GET and POST /api/login and POST /api/Checkupdate on 127.0.0.1 from a JSON data file, read at each request.
+Answers GET and POST /api/login and /api/Checkupdate on 127.0.0.1 from a JSON data file, read at each request.
 Usage: softhub.py [port, 8080] [data file, data.json beside this file]"""
 import json
 import os
