@@ -82,7 +82,7 @@ namespace Tests
         [Fact]
         public void Load_WithoutServer_RunsOfflineAndFillsSavedAccount()
         {
-            LoginOrReg.WriterFile("./config/uinfo.json", SavedAccount);
+            LoginOrReg.WriteFile("./config/uinfo.json", SavedAccount);
             form.Show();
             Assert.StartsWith("软件初始化失败！将脱机运行", Assert.Single(messages));
             Assert.Equal("13900000001", Find("User_Account_Text").Text);
@@ -92,7 +92,7 @@ namespace Tests
         public void Load_DeclinedOptionalUpdate_GoesOnAndFillsSavedAccount()
         {
             Serve("update.json");
-            LoginOrReg.WriterFile("./config/uinfo.json", SavedAccount);
+            LoginOrReg.WriteFile("./config/uinfo.json", SavedAccount);
             form.Show();
             Assert.Equal(new[] { "软件已更新！" }, messages);
             Assert.Equal("13900000001", Find("User_Account_Text").Text);

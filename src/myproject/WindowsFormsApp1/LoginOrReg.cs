@@ -44,7 +44,7 @@ namespace WindowsFormsApp1
                     MessageBox.Show("登录成功！");
                     //密码按当前用户以DPAPI加密后保存
                     JObject jObject2 = new JObject(new JProperty("User_Setting",new JObject(new JProperty("Account_User", username), new JProperty("Account_Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)))) ) );
-                    WriterFile("./config/uinfo.json", jObject2.ToString());
+                    WriteFile("./config/uinfo.json", jObject2.ToString());
                     List<string> userdata = new List<string>();
                     string nickname = json["data"]["user_data"]["nickname"].ToString();
                     string uid = json["data"]["user_data"]["uid"].ToString();
@@ -73,7 +73,7 @@ namespace WindowsFormsApp1
             index.Show();
             this.Hide();
         }
-        public static Boolean WriterFile(String path, String data)
+        public static Boolean WriteFile(String path, String data)
         {
             try
             {
