@@ -43,8 +43,8 @@ namespace WindowsFormsApp1
                 {
                     MessageBox.Show("登录成功！");
                     //密码按当前用户以DPAPI加密后保存
-                    JObject jObject2 = new JObject(new JProperty("User_Setting",new JObject(new JProperty("Account_User", username), new JProperty("Account_Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)))) ) );
-                    WriteFile("./config/uinfo.json", jObject2.ToString());
+                    JObject uinfo = new JObject(new JProperty("User_Setting",new JObject(new JProperty("Account_User", username), new JProperty("Account_Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)))) ) );
+                    WriteFile("./config/uinfo.json", uinfo.ToString());
                     List<string> userdata = new List<string>();
                     string nickname = json["data"]["user_data"]["nickname"].ToString();
                     string uid = json["data"]["user_data"]["uid"].ToString();
@@ -68,8 +68,8 @@ namespace WindowsFormsApp1
 
         private void User_NoLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            List<string> userdata1 = new List<string>();
-            Index index = new Index(userdata1);
+            List<string> userdata = new List<string>();
+            Index index = new Index(userdata);
             index.Show();
             this.Hide();
         }
