@@ -102,7 +102,7 @@ namespace WindowsFormsApp1
                 Method = "post",
                 Postdata = "software_alias=" + alias + "&version=" + version,
             };
-            Console.WriteLine(ConfigurationManager.AppSettings["ServerUrl"] + "/api/Checkupdate?software_alias=" + alias + "&version=" + version + "");
+            Console.WriteLine(ConfigurationManager.AppSettings["ServerUrl"] + "/api/Checkupdate?software_alias=" + alias + "&version=" + version);
             HttpResult result = http.GetHtml(item);
             try
             {
